@@ -15,6 +15,7 @@ public class TileAtlas : ScriptableObject {
 		this.sizeY = sizeY;
 		this.uvSizeX = 1f/sizeX;
 		this.uvSizeY = 1f/sizeY;
+		this.tiles = new Tile[sizeX * sizeY];
 
 	}
     public TileAtlas(){
