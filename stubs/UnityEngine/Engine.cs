@@ -156,11 +156,11 @@ namespace UnityEngine
     {
         public static int loadedLevel { get; internal set; }
 
-        public static void LoadLevelAdditive(int index) { loadedLevel = index; }
+        public static void LoadLevelAdditive(int index) { }
 
         public static void LoadLevel(int index)
         {
-            LoadLevelAdditive(index);
+            loadedLevel = index;
             foreach (GameObject obj in Engine.scene.Where(o => !Engine.kept.Contains(o))) Object.Destroy(obj);
         }
     }
