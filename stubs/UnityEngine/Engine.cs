@@ -43,7 +43,7 @@ namespace UnityEngine
             frame = 0;
             Time.time = Time.deltaTime = 0;
             Input.Hold();
-            Input.Hold();
+            Input.Hold(); // no key held now or in the last frame
             Application.loadedLevel = 0;
         }
 
