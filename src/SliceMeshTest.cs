@@ -12,10 +12,10 @@ public class SliceMeshTest : MonoBehaviour {
 		if (vertexCount > 2)
 		{
 
-			int id = Random.Range(0, vertexCount);
+			int id = Random.Range(0, vertexCount - 2);
 			Vector3 point = mesh.vertices[id] + Random.Range(0, 10) * 0.1f * (mesh.vertices[id + 1] - mesh.vertices[id]);
 			
-			Mesh[] meshes = new Mesh[2];
+			Mesh[] meshes = new [] {new Mesh(), new Mesh()};
 			Vector3[][] verticesList = new Vector3[2][];
 			
 			verticesList[0] = new [] {point, mesh.vertices[id + 1], mesh.vertices[id + 2]};
@@ -27,6 +27,7 @@ public class SliceMeshTest : MonoBehaviour {
 			for (int i = 0; i < vertexCount - 1; i++)
 				if (vertices[i] != mesh.vertices[id + 1])
 					verticesList[1][i] = vertices[i];
+			meshes[1].vertices = verticesList[1];
 			
 			int z;
 			// build it
@@ -34,10 +35,10 @@ public class SliceMeshTest : MonoBehaviour {
 			{
 				Vector2[] UVcoords = new Vector2[meshes[z].vertices.Length];
 				for (int i = 0; i < UVcoords.Length; i++)
-					UVcoords[z] = new Vector2(meshes[z].vertices[i].x, meshes[z].vertices[i].z);
+					UVcoords[i] = new Vector2(meshes[z].vertices[i].x, meshes[z].vertices[i].z);
 				meshes[z].uv = UVcoords;
 				meshes[z].triangles = new int[meshes[z].vertices.Length];
-				for (int i = 0; i < meshes[z].triangles.Length; z++)
+				for (int i = 0; i < meshes[z].triangles.Length; i++)
 					meshes[z].triangles[i] = i;
 				meshes[z].RecalculateBounds();
 			}

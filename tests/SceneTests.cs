@@ -97,4 +97,17 @@ public class SceneTests : SceneTest
         Assert.Null(scenery.GetComponent<Collider>());
         Assert.NotNull(manager.gameObject.GetComponent<GameManager>());
     }
+
+    [Fact]
+    public void SliceCutsATriangleAndDestroysTheObject()
+    {
+        GameObject sliced = Make("sliced");
+        sliced.AddComponent<MeshFilter>().mesh = new Mesh { vertices = new[] { new Vector3(0, 0, 0), new Vector3(1, 0, 0), new Vector3(0, 0, 1) } };
+        SliceMeshTest slice = sliced.AddComponent<SliceMeshTest>();
+        Run(1);
+
+        for (int i = 0; i < 10; i++) slice.SendMessage("Slice");
+        Run(1);
+        Assert.Null(sliced.GetComponent<SliceMeshTest>());
+    }
 }
