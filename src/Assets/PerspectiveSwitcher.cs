@@ -18,7 +18,7 @@ public class PerspectiveSwitcher : MonoBehaviour {
 	
 	void Start(){
 		main = this;
-		aspect = (float)Screen.width/(float)Screen.height;
+		aspect = (float)Screen.width/Screen.height;
 		ortho = Matrix4x4.Ortho(-orthographicSize * aspect, orthographicSize*aspect, -orthographicSize, orthographicSize, near, far);
 		perspective = Matrix4x4.Perspective(fov, aspect, near, far);
 		camera.projectionMatrix = ortho;

@@ -5,7 +5,7 @@ public class ToggleShrinkViaBox : MonoBehaviour
 	void OnTriggerEnter (Collider other)
 	{
 		if(other.tag == "Player"){
-			((ScalePressed)other.GetComponents<ScalePressed>()[0]).enabled = false;
+			other.GetComponents<ScalePressed>()[0].enabled = false;
 		}
 	}
 	
@@ -13,7 +13,7 @@ public class ToggleShrinkViaBox : MonoBehaviour
 	void OnTriggerExit (Collider other)
 	{
 		if(other.tag == "Player"){
-			((ScalePressed)other.GetComponents<ScalePressed>()[0]).enabled = true;
+			other.GetComponents<ScalePressed>()[0].enabled = true;
 		}		
 	}
 }
