@@ -24,8 +24,7 @@ public class SubFollowScript : MonoBehaviour {
         parent = p;
     }
 	void Update () {
-        Vector2 dir;
-        dir = new Vector2();
+        Vector2 dir = new Vector2();
         float dist = Mathf.Abs(transform.position.x - parent.transform.position.x);
 
         if (dist > followTreshold)

@@ -25,9 +25,7 @@ public class ScaleCustom: MonoBehaviour {
 	public Coroutine SlerpScale (Vector3 toScale, float duration) {
 		CharacterController chr = GetComponent<CharacterController>();
 		float heightDif = (-transform.localScale.y + toScale.y)*chr.radius;
-		Vector3 toPosition;
-		toPosition = default(Vector3);
-		toPosition = this.gameObject.transform.position;
+		Vector3 toPosition = this.gameObject.transform.position;
 		toPosition.y += heightDif;
 
 		CharacterControl controlScript = (CharacterControl) GetComponent(typeof(CharacterControl));

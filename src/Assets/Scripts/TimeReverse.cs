@@ -66,12 +66,8 @@ public class TimeReverse : MonoBehaviour
                 float delta_time = Time.time - lastRecordTime;
                 if (delta_time > recordRate)
                 {
-                    Vector3 pos = new Vector3();
-                    pos = gameObject.transform.position;
-                    Quaternion rot = new Quaternion();
-                    rot = gameObject.transform.rotation;
-                    positionStack.AddFirst(pos);
-                    quaternionStack.AddFirst(rot);
+                    positionStack.AddFirst(gameObject.transform.position);
+                    quaternionStack.AddFirst(gameObject.transform.rotation);
                     timeStepStack.AddFirst(delta_time);
                     lastRecordTime = Time.time;
                 }
@@ -86,12 +82,8 @@ public class TimeReverse : MonoBehaviour
         quaternionStack.Clear();
         timeStepStack.Clear();
 
-        Vector3 pos = new Vector3();
-        pos = gameObject.transform.position;
-        Quaternion rot = new Quaternion();
-        rot = gameObject.transform.rotation;
-        positionStack.AddFirst(pos);
-        quaternionStack.AddFirst(rot);
+        positionStack.AddFirst(gameObject.transform.position);
+        quaternionStack.AddFirst(gameObject.transform.rotation);
         timeStepStack.AddFirst(recordRate);
 
         lastRecordTime = Time.time;

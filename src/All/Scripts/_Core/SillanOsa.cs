@@ -61,13 +61,8 @@ public class SillanOsa : MonoBehaviour {
 				float _lastRecordTime = Time.time - lastRecordTime;
 				if(_lastRecordTime > recordRate)
 				{
-					Vector3 pos = new Vector3();
-					pos = this.gameObject.transform.position;
-					Quaternion rot = new Quaternion();
-					rot = this.gameObject.transform.rotation;
-					
-					positionStack.AddFirst(pos);
-					quaternionStack.AddFirst(rot);
+					positionStack.AddFirst(this.gameObject.transform.position);
+					quaternionStack.AddFirst(this.gameObject.transform.rotation);
 					timeStepStack.AddFirst(_lastRecordTime);
 					
 					
@@ -85,14 +80,8 @@ public class SillanOsa : MonoBehaviour {
 		positionStack.Clear ();
 		quaternionStack.Clear ();
 		timeStepStack.Clear ();
-		Vector3 pos = new Vector3();
-		pos = this.gameObject.transform.position;
-		Quaternion rot = new Quaternion();
-		rot = this.gameObject.transform.rotation;
-		
-		
-		positionStack.AddFirst (pos);
-		quaternionStack.AddFirst (rot);
+		positionStack.AddFirst (this.gameObject.transform.position);
+		quaternionStack.AddFirst (this.gameObject.transform.rotation);
 		timeStepStack.AddFirst (recordRate);
 		lastRecordTime = Time.time;
 	}

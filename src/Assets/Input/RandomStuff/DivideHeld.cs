@@ -6,7 +6,6 @@ public class DivideHeld : InputHeld {
 	public GameObject player2;
 	public override void HandleEvent ()
 	{
-		Player2Movement temp = player2.GetComponent<Player2Movement>();
-		temp.splitting = true;
+		player2.GetComponent<Player2Movement>().splitting = true;
 	}
 }

@@ -6,7 +6,6 @@ public class DivideRel : InputReleased {
 	public GameObject player2;
 	public override void HandleEvent ()
 	{
-		Player2Movement temp = player2.GetComponent<Player2Movement>();
-		temp.splitting = false;
+		player2.GetComponent<Player2Movement>().splitting = false;
 	}
 }
