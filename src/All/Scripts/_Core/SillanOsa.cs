@@ -58,12 +58,12 @@ public class SillanOsa : MonoBehaviour {
 				StopRecording();
 			    
 			}else{
-				float _lastRecordTime = Time.time - lastRecordTime;
-				if(_lastRecordTime > recordRate)
+				float timeSinceLastRecord = Time.time - lastRecordTime;
+				if(timeSinceLastRecord > recordRate)
 				{
 					positionStack.AddFirst(this.gameObject.transform.position);
 					quaternionStack.AddFirst(this.gameObject.transform.rotation);
-					timeStepStack.AddFirst(_lastRecordTime);
+					timeStepStack.AddFirst(timeSinceLastRecord);
 					
 					
 					lastRecordTime = Time.time;

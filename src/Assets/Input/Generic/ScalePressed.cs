@@ -17,8 +17,8 @@ public class ScalePressed : InputPressed {
 			ScaleCustom scalingScript = (ScaleCustom)gameObject.GetComponent(typeof(ScaleCustom));
 			if(!ScaleCustom.isworking){
 				scalingScript.SlerpScale(toScale, scaleDuration);
-				PerspectiveSwitcher scaleO3 = (PerspectiveSwitcher)Camera.main.GetComponent(typeof(PerspectiveSwitcher));
-				scaleO3.MultiplyOrtho(scaleMultiplier, scaleDuration);
+				PerspectiveSwitcher perspectiveSwitcher = (PerspectiveSwitcher)Camera.main.GetComponent(typeof(PerspectiveSwitcher));
+				perspectiveSwitcher.MultiplyOrtho(scaleMultiplier, scaleDuration);
 			}
 		}
 	}

@@ -7,7 +7,7 @@ abstract public class InputChordCombo: InputBehavior {
 	public float resetTime = 1f;
 
 	private Queue<KeyCode[]> ChordComboQueue;
-	private float timeSinceLastKey;
+	private float lastKeyTime;
 	
 	abstract public void SetChords();
 	
@@ -19,7 +19,7 @@ abstract public class InputChordCombo: InputBehavior {
 	}
 	
 	private void ResetQueue(){
-		timeSinceLastKey = 0;
+		lastKeyTime = 0;
 		ChordComboQueue.Clear();
 		foreach(KeyCode[] chord in ChordComboKeys){
 			ChordComboQueue.Enqueue(chord);
@@ -53,7 +53,7 @@ abstract public class InputChordCombo: InputBehavior {
 	
 	override public bool HandleKey(){
 
-		if((Time.time - timeSinceLastKey > resetTime && timeSinceLastKey != 0) && resetTime != 0){
+		if((Time.time - lastKeyTime > resetTime && lastKeyTime != 0) && resetTime != 0){
 			Debug.Log("RESET");
 			ResetQueue();
 			return false;
@@ -68,7 +68,7 @@ abstract public class InputChordCombo: InputBehavior {
 				return true;
 			}
 			else {
-				timeSinceLastKey = Time.time;
+				lastKeyTime = Time.time;
 			}
 		}
 

@@ -7,7 +7,7 @@ abstract public class InputCombo : InputBehavior {
 	public float resetTime = 1f;
 
 	private Queue<KeyCode> comboQueue;
-	private float timeSinceLastKey;
+	private float lastKeyTime;
 	
 	void Start(){
 		InputManager.main.AddEvent(this);
@@ -16,7 +16,7 @@ abstract public class InputCombo : InputBehavior {
 	}
 	
 	private void ResetQueue(){
-		timeSinceLastKey = 0;
+		lastKeyTime = 0;
 		comboQueue.Clear();
 		foreach(KeyCode button in ComboKeys){
 			comboQueue.Enqueue(button);
@@ -25,7 +25,7 @@ abstract public class InputCombo : InputBehavior {
 	
 	override public bool HandleKey(){
 
-		if((Time.time - timeSinceLastKey > resetTime && timeSinceLastKey != 0) && resetTime != 0){
+		if((Time.time - lastKeyTime > resetTime && lastKeyTime != 0) && resetTime != 0){
 			ResetQueue();
 			return false;
 		}
@@ -37,7 +37,7 @@ abstract public class InputCombo : InputBehavior {
 				return true;
 			}
 			else {
-				timeSinceLastKey = Time.time;
+				lastKeyTime = Time.time;
 			}
 		}
 		
